@@ -1293,7 +1293,7 @@ namespace Evletec.Configuradores.TT8750.Telas
         {
             if (item.StartsWith("$MDMID: "))
             {
-                string serial = item.Replace("$MDMID: ", string.Empty).Replace("\"", string.Empty);
+                string serial = item.Replace("$MDMID: ", string.Empty).Replace("\"", string.Empty).Trim();
                 // Serials longer than 9 characters are shown as the number formed from character 6
                 // onward. Shorter ones are shown as received.
                 _serialAparelho.Text = (serial.Length > 9) ? "" + Evletec.Libs.Auxiliares.ToInt(serial.Substring(6)) : serial;
