@@ -1410,7 +1410,7 @@ namespace Evletec.Configuradores.TT8750.Telas
                 }
                 if (!achou)
                 {
-                    _tempoCom.Items.Add(new KeyValuePair<string, int>("Manual", temp));
+                    _tempoEmSleep.Items.Add(new KeyValuePair<string, int>("Manual", temp));
                 }
             }
             else if (item.StartsWith("$PWRSAV: "))
@@ -1686,6 +1686,7 @@ namespace Evletec.Configuradores.TT8750.Telas
                         if (string.IsNullOrEmpty(nomePorta))
                         {
                             MessageBox.Show("Não é possivel abrir a porta pois não foi selecionada nenhuma porta");
+                            return;
                         }
                         else
                         {
