@@ -12,11 +12,6 @@ namespace Evletec.Configuradores.TT8750.Tests
     {
         const string Rmc = "GPRMC,123519.00,A,2330.5000,S,04630.0000,W,10.0,90.0,230394,,,A*6A";
 
-        static string Texto(Inicial form, string label)
-        {
-            return Campo<Label>(form, label).Text;
-        }
-
         [Fact]
         public void Respostas_de_status_preenchem_a_aba_Debug()
         {

@@ -20,6 +20,11 @@ namespace Evletec.Configuradores.TT8750.Tests
             return (T)typeof(Inicial).GetField(nome, Membros).GetValue(form);
         }
 
+        public static string Texto(Inicial form, string controle)
+        {
+            return Campo<Control>(form, controle).Text;
+        }
+
         public static void DefineCampo(Inicial form, string nome, object valor)
         {
             typeof(Inicial).GetField(nome, Membros).SetValue(form, valor);

@@ -10,11 +10,6 @@ namespace Evletec.Configuradores.TT8750.Tests
 {
     public class LeituraTests
     {
-        static string Texto(Inicial form, string controle)
-        {
-            return Campo<Control>(form, controle).Text;
-        }
-
         static object Valor(Inicial form, string lista)
         {
             return Campo<ComboBox>(form, lista).SelectedValue;
