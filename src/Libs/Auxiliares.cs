@@ -22,10 +22,6 @@ namespace Evletec.Libs
         public static byte[] ToBytes(string hex)
         {
             hex = hex.Trim().Trim('"');
-            if (hex.Length % 2 == 1)
-            {
-                hex = "0" + hex;
-            }
             byte[] bytes = new byte[hex.Length / 2];
             for (int i = 0; i < bytes.Length; i++)
             {
