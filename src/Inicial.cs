@@ -1701,8 +1701,7 @@ namespace Evletec.Configuradores.TT8750.Telas
                             btnFechaPorta.Text = "Fechar Porta";
                             porta.Open();
 
-                            //Quando abre a porta, sempre solicita o serial
-                            DisparaComando("AT$MDMID?");
+                            //Quando abre a porta, sempre solicita o serial; SolicitaConfig o pede por último
                             DisparaComando("AT$IOGP3?");
                             SolicitaConfig();
                         }
