@@ -1392,7 +1392,7 @@ namespace Evletec.Configuradores.TT8750.Telas
                 }
                 if (!achou)
                 {
-                    _tempoCom.Items.Add(new KeyValuePair<string, int>("Manual", temp));
+                    ((BindingSource)_tempoCom.DataSource).Add(new KeyValuePair<string, int>("Manual", temp));
                 }
             }
             else if (item.StartsWith("$EVTIM5: "))
@@ -1410,7 +1410,7 @@ namespace Evletec.Configuradores.TT8750.Telas
                 }
                 if (!achou)
                 {
-                    _tempoEmSleep.Items.Add(new KeyValuePair<string, int>("Manual", temp));
+                    ((BindingSource)_tempoEmSleep.DataSource).Add(new KeyValuePair<string, int>("Manual", temp));
                 }
             }
             else if (item.StartsWith("$PWRSAV: "))
@@ -1430,7 +1430,7 @@ namespace Evletec.Configuradores.TT8750.Telas
                 }
                 if (!achou)
                 {
-                    _tempoAteSleep.Items.Add(new KeyValuePair<string, int>("Manual", temp));
+                    ((BindingSource)_tempoAteSleep.DataSource).Add(new KeyValuePair<string, int>("Manual", temp));
                 }
             }
             else if (item.StartsWith("$EVENT: "))
@@ -1464,7 +1464,7 @@ namespace Evletec.Configuradores.TT8750.Telas
                 }
                 if (!achou)
                 {
-                    _tempoExcessoVelocidade.Items.Add(new KeyValuePair<string, int>("Manual", temp));
+                    ((BindingSource)_tempoExcessoVelocidade.DataSource).Add(new KeyValuePair<string, int>("Manual", temp));
                 }
             }
 

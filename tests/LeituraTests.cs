@@ -119,9 +119,12 @@ namespace Evletec.Configuradores.TT8750.Tests
             {
                 Recebe(form, "$EVTIM5: 700\r\n\r\nOK\r\n");
 
-                var sleep = Campo<ComboBox>(form, "_tempoEmSleep").Items.Cast<object>().ToList();
+                var combo = Campo<ComboBox>(form, "_tempoEmSleep");
+                var sleep = combo.Items.Cast<object>().ToList();
                 Assert.Equal(13, sleep.Count);
                 Assert.Equal(new KeyValuePair<string, int>("Manual", 700), sleep.Last());
+                combo.SelectedIndex = 12;
+                Assert.Equal(700, combo.SelectedValue);
                 Assert.Equal(11, Campo<ComboBox>(form, "_tempoCom").Items.Count);
             }
         }
