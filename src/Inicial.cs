@@ -293,7 +293,7 @@ namespace Evletec.Configuradores.TT8750.Telas
         {
             try
             {
-                Task.Delay(350);
+                Task.Delay(350).Wait();
                 string data = String.Empty;
                 data = porta.ReadExisting().Trim();
                 // DataReceived fires on a pool thread. BeginInvoke moves parsing onto the UI
