@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.IO.Ports;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Evletec.Configuradores.TT8750.Telas;
 using Xunit;
@@ -109,6 +111,24 @@ namespace Evletec.Configuradores.TT8750.Tests
 
                 Recebe(form, "$MDMID: \"ABCDEF0012345\"\r\n\r\nOK\r\n");
                 Assert.Equal("12345", Texto(form, "_serialAparelho"));
+            }
+        }
+
+        [Fact]
+        public void Resposta_que_chega_em_partes_e_lida_inteira()
+        {
+            using (var form = new Inicial())
+            {
+                form.Show();
+                var rastreador = Rastreador.Conecta(form);
+                rastreador.Envia("$MDMID: \"1234");
+                var leitura = Task.Run(() => Chama(form, "sp_DataReceived", null, null));
+                Thread.Sleep(100);
+                rastreador.Envia("56789\"\r\n\r\nOK\r\n");
+
+                leitura.Wait();
+                Application.DoEvents();
+                Assert.Equal("123456789", Texto(form, "_serialAparelho"));
             }
         }
 
