@@ -14,6 +14,7 @@ namespace Evletec.Configuradores.TT8750.Telas
         List<string> listaPortasCOM;
         List<string> comandosPendentes;
         List<string> comandosErro;
+        object enviandoComando = new object();
 
         SerialPort porta;
 
@@ -1057,17 +1058,24 @@ namespace Evletec.Configuradores.TT8750.Telas
                     Task.Run(async () =>
                     {
                         await Task.Delay(500);
-                        var cmd = comandosPendentes.First();
-                        string texto = GeraMensagemConfig(cmd);
-                        AdicionaListaDebug(cmd);
-                        if (!String.IsNullOrWhiteSpace(cmd))
+                        // One send at a time, so two tasks never take the same head. The queue
+                        // itself is locked only briefly: the UI thread adds to it while a send
+                        // waits on Invoke.
+                        lock (enviandoComando)
                         {
-                            EscreveLabelMensagem(texto);
+                            string cmd;
+                            lock (comandosPendentes) cmd = comandosPendentes.First();
+                            string texto = GeraMensagemConfig(cmd);
+                            AdicionaListaDebug(cmd);
+                            if (!String.IsNullOrWhiteSpace(cmd))
+                            {
+                                EscreveLabelMensagem(texto);
+                            }
+                            porta.Write(cmd);
+                            // The command is removed only after Write returns. If Write throws, the
+                            // command stays at the head of the queue and is retried on the next call.
+                            lock (comandosPendentes) comandosPendentes.Remove(cmd);
                         }
-                        porta.Write(cmd);
-                        // The command is removed only after Write returns. If Write throws, the
-                        // command stays at the head of the queue and is retried on the next call.
-                        comandosPendentes.Remove(cmd);
                         await Task.Delay(10);
                     });
                 }
@@ -1279,7 +1287,7 @@ namespace Evletec.Configuradores.TT8750.Telas
             var comandoFormatado = String.Format("{0}\r\n", comando);
             // Every queued entry carries a trailing CRLF. Comparisons elsewhere therefore use
             // Contains, not Equals.
-            comandosPendentes.Add(comandoFormatado);
+            lock (comandosPendentes) comandosPendentes.Add(comandoFormatado);
         }
 
         private string OcultaSenha(string comando)
@@ -2038,7 +2046,7 @@ namespace Evletec.Configuradores.TT8750.Telas
 
             // Keeps a copy of the full batch. If the closing serial reply comes back empty, these
             // commands are written to the Comandos_Enviados log.
-            comandosErro.AddRange(comandosPendentes);
+            lock (comandosPendentes) comandosErro.AddRange(comandosPendentes);
             EnviaComando();
         }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO.Ports;
 using System.Linq;
@@ -111,6 +112,29 @@ namespace Evletec.Configuradores.TT8750.Tests
 
                 Recebe(form, "$MDMID: \"ABCDEF0012345\"\r\n\r\nOK\r\n");
                 Assert.Equal("12345", Texto(form, "_serialAparelho"));
+            }
+        }
+
+        [Fact]
+        public void Respostas_OK_seguidas_enviam_cada_comando_do_lote_uma_vez()
+        {
+            using (var form = new Inicial())
+            {
+                form.Show();
+                var rastreador = Rastreador.Conecta(form);
+                Clica(form, "btnLer_Click");
+                for (int i = 0; i < 4; i++)
+                    Recebe(form, "OK");
+
+                var fim = DateTime.Now.AddSeconds(5);
+                while ((rastreador.Escritos.Count < 5 || Pendentes(form).Count > 8) && DateTime.Now < fim)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                Assert.Equal(new[] { "AT+CGDCONT?", "AT$FRIEND?", "AT$UDPAPI?", "AT%CGPCO?", "AT$EVTIM2?" }, rastreador.Escritos);
+                Assert.Equal(new[] { "AT$EVTIM3?", "AT$EVTIM5?", "AT$PWRSAV?", "AT$GPSOSI?", "AT$EVENT?", "AT+CGDCONT?", "AT%CGPCO?", "AT$MDMID?" },
+                    Pendentes(form));
             }
         }
 
