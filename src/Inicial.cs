@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO.Ports;
 using System.Linq;
 using System.Reflection;
@@ -460,8 +461,8 @@ namespace Evletec.Configuradores.TT8750.Telas
             _debug_longitude.Text = GenerateGPSCordinate(valor.Split(',')[5], valor.Split(',')[6]);
             // The RMC speed field is in knots, and 1.852 turns it into km/h. For example, "10.0"
             // gives 18.52, shown as "19 km/h". An empty field shows "0 km/h".
-            _debug_velocidade.Text = (!String.IsNullOrWhiteSpace(valor.Split(',')[7])) ? (float.Parse(valor.Split(',')[7]) * 1.852).ToString("0") + " km/h" : "0 km/h";
-            _debug_proa.Text = (!String.IsNullOrWhiteSpace(valor.Split(',')[8])) ? float.Parse(valor.Split(',')[8]).ToString("0") + "°" : "0°";
+            _debug_velocidade.Text = (!String.IsNullOrWhiteSpace(valor.Split(',')[7])) ? (float.Parse(valor.Split(',')[7], CultureInfo.InvariantCulture) * 1.852).ToString("0") + " km/h" : "0 km/h";
+            _debug_proa.Text = (!String.IsNullOrWhiteSpace(valor.Split(',')[8])) ? float.Parse(valor.Split(',')[8], CultureInfo.InvariantCulture).ToString("0") + "°" : "0°";
 
             // Stats is read as a hex byte. Bit 0x01 drives the ignition box and bit 0x20 drives
             // the blocking box. For example, "21" (0x21) ticks both, and "01" ticks only ignition.
@@ -939,13 +940,13 @@ namespace Evletec.Configuradores.TT8750.Telas
                         p1_right = p1.Substring(3, p1.Length - 3);
                     }
 
-                    p1_right_float = float.Parse(p1_right);
+                    p1_right_float = float.Parse(p1_right, CultureInfo.InvariantCulture);
                     // Minutes are always below 60, so this quotient stays below 1. Only its
                     // fractional digits are kept and glued after the degree digits.
                     p1_right_float = p1_right_float / 60.0f;
                     ret += ".";
-                    ret += p1_right_float.ToString("0.000000").Split('.')[1];
-                    r = float.Parse(ret);
+                    ret += p1_right_float.ToString("0.000000", CultureInfo.InvariantCulture).Split('.')[1];
+                    r = float.Parse(ret, CultureInfo.InvariantCulture);
                     // South and West hemispheres are negative. Any other letter, including an
                     // empty one, keeps the value positive.
                     if (p2.Equals("S") || p2.Equals("W"))

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -99,6 +100,28 @@ namespace Evletec.Configuradores.TT8750.Tests
                 Assert.Equal("23.500000", graus("2330.0000", "N"));
                 Assert.Equal("-46.500000", graus("04630.0000", "W"));
                 Assert.Equal("0.0", graus("", "S"));
+            }
+        }
+
+        [Fact]
+        public void Numeros_do_GPS_em_Windows_em_portugues()
+        {
+            var cultura = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+            try
+            {
+                using (var form = new Inicial())
+                {
+                    Chama(form, "TrataEventoDebug", Rmc, "01", "01 0000095");
+                    Assert.Equal("-23,508330", Texto(form, "_debug_latitude"));
+                    Assert.Equal("-46,500000", Texto(form, "_debug_longitude"));
+                    Assert.Equal("19 km/h", Texto(form, "_debug_velocidade"));
+                    Assert.Equal("90°", Texto(form, "_debug_proa"));
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = cultura;
             }
         }
 
