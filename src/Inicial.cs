@@ -1479,8 +1479,7 @@ namespace Evletec.Configuradores.TT8750.Telas
 
             if (lendoEventos)
             {
-                // TrimStart and TrimEnd with an empty array trim whitespace.
-                item = item.TrimStart(new char[] { }).TrimEnd(new char[] { });
+                item = item.TrimStart().TrimEnd();
                 string novo = string.Empty;
                 // Turns space-separated columns into a comma-terminated list for the patterns
                 // below. For example, "72B 3 5055 5650 4350" becomes "72B,3,5055,5650,4350,",
