@@ -1656,7 +1656,7 @@ namespace Evletec.Configuradores.TT8750.Telas
         {
             // Converts km/h to knots by multiplying by 0.539956803456 and truncating toward zero.
             // For example, 100 km/h gives 53.9956…, which is sent as 53.
-            return String.Format("AT$GPSOSI={0},{1},1", (int)((double)velocidade * 0.539956803456), intervalo);
+            return String.Format("AT$GPSOSI={0},{1},1", (int)(velocidade * 0.539956803456), intervalo);
         }
 
         public string SolicitaExcessoVelocidade()
@@ -2144,7 +2144,7 @@ namespace Evletec.Configuradores.TT8750.Telas
             //Desabilita o atuador 1
             if (atuador1)
             {
-                DisparaComando("AT$IOGP3=0"); ;
+                DisparaComando("AT$IOGP3=0");
                 atuador1 = false;
             }
             //Habilita o atuador 1
