@@ -296,8 +296,7 @@ namespace Evletec.Configuradores.TT8750.Telas
             try
             {
                 Task.Delay(350).Wait();
-                string data = String.Empty;
-                data = porta.ReadExisting().Trim();
+                string data = porta.ReadExisting().Trim();
                 // DataReceived fires on a pool thread. BeginInvoke moves parsing onto the UI
                 // thread, where the controls and the command queue are touched.
                 this.BeginInvoke(new SetTextDeleg(si_DataReceived), new object[] { data });
@@ -317,11 +316,9 @@ namespace Evletec.Configuradores.TT8750.Telas
             try
             {
                 data = data.Replace('\r', ' ');
-                string item = String.Empty;
 
-                foreach (var d in data.Split('\n'))
+                foreach (var item in data.Split('\n'))
                 {
-                    item = d;
                     if (!String.IsNullOrWhiteSpace(item))
                     {
                         // Tests the whole chunk, not the single line. If any line in the chunk is
@@ -444,7 +441,6 @@ namespace Evletec.Configuradores.TT8750.Telas
         private void TrataEventoDebug(string valor, string Stats, string voltage)
         {
             DateTime gpsdt;
-            gpsdt = new DateTime();
             // Joins hhmmss (time field 1, without its fraction) with ddmmyy (date field 9) to
             // match the "HHmmssddMMyy" pattern. For example, "123519.00" and "230394" give
             // "123519230394", which parses as 23/03/1994 12:35:19. If the parse fails, the
